@@ -156,9 +156,9 @@ namespace GoogleVisualizationAPI
         /// <returns>returns a cell value in the valid format as type of string</returns>
         private string GetFormattedCellValueByDataType(DataType dataType, string dataValue)
         {
-            // Types with no case below (Boolean, Array, Object) also fall through to an empty
-            // string.
-            string result = string.Empty;
+            // An empty value and types with no case below (Array, Object) become the script
+            // literal null, so the call keeps its argument.
+            string result = "null";
 
             // check whether the dataType enumerator type is defined or not and 
             // check whether dataValue is null or empty
@@ -191,14 +191,25 @@ namespace GoogleVisualizationAPI
                     // literal.
                     result = string.Format("'{0}'", HttpUtility.JavaScriptStringEncode(dataValue));
                     break;
+                case DataType.Boolean:
+                    bool flag;
+                    if (bool.TryParse(dataValue, out flag))
+                    {
+                        result = flag ? "true" : "false";
+                    }
+                    break;
                 case DataType.Date:
                     // Parses with the server's current culture, so "03/04/2020" is read by day or
                     // month order depending on the culture; the month is then shifted because
                     // script months count from zero, giving new Date(2020, 2, 4) for March 4.
-                    DateTime dt = Convert.ToDateTime(dataValue, CultureInfo.CurrentCulture);
-                    result = string.Format(
-                        "new Date({0}, {1}, {2})",
-                        dt.Year, dt.Month - 1, dt.Day);
+                    // An unparsable date stays null.
+                    DateTime dt;
+                    if (DateTime.TryParse(dataValue, CultureInfo.CurrentCulture, DateTimeStyles.None, out dt))
+                    {
+                        result = string.Format(
+                            "new Date({0}, {1}, {2})",
+                            dt.Year, dt.Month - 1, dt.Day);
+                    }
                     break;
             }
 
@@ -301,7 +312,8 @@ namespace GoogleVisualizationAPI
                 
                 // create a draw method script -step 5
                 writer.Write(string.Format("new google.visualization.{0}(document.getElementById('{1}')).draw({2}, {3});\n",
-                    chart.Package, HttpUtility.JavaScriptStringEncode(chart.DestObjectName), dataVariable, chart.DisplayOptions));
+                    chart.Package, HttpUtility.JavaScriptStringEncode(chart.DestObjectName), dataVariable,
+                    string.IsNullOrEmpty(chart.DisplayOptions) ? "{}" : chart.DisplayOptions));
                 dataVariableIndex++;
             }
 

@@ -64,7 +64,7 @@ namespace GoogleVisualizationAPI
         /// </summary>
         public string DisplayOptions
         {
-            // Inserted verbatim into the draw call as its options argument.
+            // Inserted verbatim into the draw call as its options argument; {} when null or empty.
             get { return _displayOptions; }
             set { _displayOptions = value; }
         }

@@ -27,7 +27,7 @@ namespace GoogleVisualizationAPI.Tests
         private static string RenderOne(VisualizationPackage package, DataTable table)
         {
             GoogleVisualization control = new GoogleVisualization();
-            control.Visualization.Add(new Visualization { Package = package, DataTable = table, DestObjectName = "chart", DisplayOptions = "{}" });
+            control.Visualization.Add(new Visualization { Package = package, DataTable = table, DestObjectName = "chart" });
             return Render(control);
         }
 
@@ -66,6 +66,11 @@ namespace GoogleVisualizationAPI.Tests
             string texts = RenderOne(VisualizationPackage.Table, Table(DataType.Date, DataType.String,
                 new DataCell("2020-03-04", new List<string> { "it's" })));
             Assert.Contains("data0.setCell(0, 0, new Date(2020, 2, 4));\ndata0.setCell(0, 1, 'it\\u0027s');\n", texts);
+
+            string flags = RenderOne(VisualizationPackage.Table, Table(DataType.Date, DataType.Boolean,
+                new DataCell("someday", new List<string> { "true" }), new DataCell("", new List<string> { "False" })));
+            Assert.Contains("data0.setCell(0, 0, null);\ndata0.setCell(0, 1, true);\ndata0.setCell(1, 0, null);\ndata0.setCell(1, 1, false);\n"
+                + "new google.visualization.Table(document.getElementById('chart')).draw(data0, {});\n", flags);
         }
 
         [Fact]
